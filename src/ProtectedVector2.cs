@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using IxmeVanUnityTools;
 using Object = System.Object;
