@@ -101,19 +101,18 @@ public struct ProtectedVector2 : IEquatable<ProtectedVector2>, IDisposable
 	public override bool Equals(Object obj)
 	{
 		// Explicit cast
-		if (obj is ProtectedVector2)
+		if (obj is ProtectedVector2 v)
 		{
-			var v = (ProtectedVector2)obj;
 			// Re-encodes v's bits under this key and compares bit for bit, so the match is exact:
 			// 0 and -0 differ.
 			return this._value1 == (v._value1 ^ this._secret ^ v._secret) && this._value2 == (v._value2 ^ this._secret ^ v._secret);
 		}
 
 		// Implicit, allows pd == 5
-		if (obj is float)
-			return this.Value.x == (float) obj && this.Value.y == (float) obj;
-		if (obj is Vector2)
-			return this.Value == (Vector2)obj;
+		if (obj is float f)
+			return this.Value.x == f && this.Value.y == f;
+		if (obj is Vector2 vector)
+			return this.Value == vector;
 
 		return false;
 	}

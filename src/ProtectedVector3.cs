@@ -107,21 +107,20 @@ public struct ProtectedVector3 : IEquatable<ProtectedVector3>, IDisposable
 	public override bool Equals(Object obj)
 	{
 		// Explicit cast
-		if (obj is ProtectedVector3)
+		if (obj is ProtectedVector3 v)
 		{
-			var v = (ProtectedVector3)obj;
 			// Re-encodes each of v's components under this key and compares bit for bit, so the
 			// match is exact: 0 and -0 differ.
 			return this._value1 == (v._value1 ^ this._secret ^ v._secret) && this._value2 == (v._value2 ^ this._secret ^ v._secret) && this._value3 == (v._value3 ^ this._secret ^ v._secret);
 		}
 
 		// Implicit, allows pd == 5
-		if (obj is float)
-			return this.Value.x == (float) obj && this.Value.y == (float) obj && this.Value.z == (float) obj;
+		if (obj is float f)
+			return this.Value.x == f && this.Value.y == f && this.Value.z == f;
 		// A float matches only when all three components equal it, so (2, 2, 2) equals 2f and (2,
 		// 2, 3) does not.
-		if (obj is Vector3)
-			return this.Value == (Vector3)obj;
+		if (obj is Vector3 vector)
+			return this.Value == vector;
 		
 		return false;
 	}
