@@ -115,10 +115,10 @@ public struct ProtectedVector3 : IEquatable<ProtectedVector3>, IDisposable
 		}
 
 		// Implicit, allows pd == 5
-		if (obj is float f)
-			return this.Value.x == f && this.Value.y == f && this.Value.z == f;
 		// A float matches only when all three components equal it, so (2, 2, 2) equals 2f and (2,
 		// 2, 3) does not.
+		if (obj is float f)
+			return this.Value.x == f && this.Value.y == f && this.Value.z == f;
 		if (obj is Vector3 vector)
 			return this.Value == vector;
 		
